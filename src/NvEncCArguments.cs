@@ -505,9 +505,10 @@ namespace RenbeTix
             var sb = new StringBuilder();
             foreach (int i in this.SelectedSubtitles)
             {
-                // Indices are written unchanged, unlike --sub-copy. This runs even when
-                // SubtitlesCopy is false, and it needs a non-null SelectedSubtitles.
-                sb.Append($"--sub-metadata {i}?clear ");
+                // Indices are written plus one, as for --sub-copy, since the encoder numbers
+                // subtitle tracks from 1. This runs even when SubtitlesCopy is false, and it
+                // needs a non-null SelectedSubtitles.
+                sb.Append($"--sub-metadata {i + 1}?clear ");
             }
             return sb.ToString();
         }

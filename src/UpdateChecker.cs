@@ -17,7 +17,8 @@ namespace RenbeTix {
             var caption = (from ManagementObject info in new ManagementObjectSearcher("select * from Win32_OperatingSystem").Get()
                            select info).First();
             var arch = System.Environment.Is64BitProcess ? "x64" : "x86";
-            _xmlPath = "https://updates.example/version.php?os=" + ((string) caption["Caption"]).Trim() + "&& architecture=" + arch + "&&version=" + GetLocalVersion();
+            // RENBETIX_UPDATE_URL points the check at another server, such as a local stand-in.
+            _xmlPath = (System.Environment.GetEnvironmentVariable("RENBETIX_UPDATE_URL") ?? "https://updates.example/version.php") + "?os=" + ((string) caption["Caption"]).Trim() + "&& architecture=" + arch + "&&version=" + GetLocalVersion();
         }
 
         public bool NewVersionExists() {

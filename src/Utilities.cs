@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace RenbeTix {
@@ -14,7 +15,8 @@ namespace RenbeTix {
 
         public static decimal StringToDecimal(string s) {
             try {
-                return decimal.Parse(s.Replace('.', ','));
+                // MediaInfo writes numbers with a point on every system.
+                return decimal.Parse(s, CultureInfo.InvariantCulture);
             }
             catch {
                 return 0;

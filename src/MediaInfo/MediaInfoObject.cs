@@ -76,7 +76,7 @@ namespace RenbeTix.MediaInfo
 
         private string GetVideoBitrate(int streamIndex)
         {
-            if (MediaInfo.VideoStreams[0].BitRate <= 0)
+            if (MediaInfo.VideoStreams[streamIndex].BitRate <= 0)
             {
                 return "";
             }
@@ -125,7 +125,7 @@ namespace RenbeTix.MediaInfo
 
         private string GetVideoStreamSize(int streamIndex)
         {
-            if (MediaInfo.VideoStreams[0].StreamSize == 0)
+            if (MediaInfo.VideoStreams[streamIndex].StreamSize == 0)
             {
                 return "";
             }
@@ -166,7 +166,7 @@ namespace RenbeTix.MediaInfo
 
         private string GetAudioBitrate(int streamIndex)
         {
-            if (MediaInfo.AudioStreams[0].BitRate <= 0)
+            if (MediaInfo.AudioStreams[streamIndex].BitRate <= 0)
             {
                 return "";
             }
@@ -175,7 +175,7 @@ namespace RenbeTix.MediaInfo
 
         private string GetAudioSamplingRate(int i)
         {
-            if (MediaInfo.AudioStreams[0].SamplingRate <= 0)
+            if (MediaInfo.AudioStreams[i].SamplingRate <= 0)
             {
                 return "";
             }
@@ -185,7 +185,7 @@ namespace RenbeTix.MediaInfo
 
         private string GetAudioNumberOfChannels(int streamIndex)
         {
-            if (MediaInfo.AudioStreams[0].Channels <= 0)
+            if (MediaInfo.AudioStreams[streamIndex].Channels <= 0)
             {
                 return "";
             }
@@ -195,7 +195,7 @@ namespace RenbeTix.MediaInfo
 
         private string GetAudioFormat(int streamIndex)
         {
-            if (MediaInfo.AudioStreams[0].Format != null && !MediaInfo.AudioStreams[0].Format.Equals(""))
+            if (MediaInfo.AudioStreams[streamIndex].Format != null && !MediaInfo.AudioStreams[streamIndex].Format.Equals(""))
             {
                 return MediaInfo.AudioStreams[streamIndex].Format + ", ";
             }
@@ -204,7 +204,7 @@ namespace RenbeTix.MediaInfo
 
         private string GetAudioStreamSize(int streamIndex)
         {
-            if (MediaInfo.AudioStreams[0].StreamSize != 0)
+            if (MediaInfo.AudioStreams[streamIndex].StreamSize != 0)
             {
                 return Utilities.FormatSize(MediaInfo.AudioStreams[streamIndex].StreamSize) + ", ";
             }
@@ -213,7 +213,7 @@ namespace RenbeTix.MediaInfo
 
         private string GetAudioTitle(int streamIndex)
         {
-            if (MediaInfo.AudioStreams[0].Title != null && !MediaInfo.AudioStreams[0].Title.Equals(""))
+            if (MediaInfo.AudioStreams[streamIndex].Title != null && !MediaInfo.AudioStreams[streamIndex].Title.Equals(""))
             {
                 return Environment.NewLine + "Title: " + MediaInfo.AudioStreams[streamIndex].Title + ", ";
             }
@@ -246,7 +246,7 @@ namespace RenbeTix.MediaInfo
 
         private string GetSubtitleFormat(int streamIndex)
         {
-            if (MediaInfo.SubtitleStreams[0].Format != null && !MediaInfo.SubtitleStreams[0].Format.Equals(""))
+            if (MediaInfo.SubtitleStreams[streamIndex].Format != null && !MediaInfo.SubtitleStreams[streamIndex].Format.Equals(""))
             {
                 return MediaInfo.SubtitleStreams[streamIndex].Format + ", ";
             }
@@ -255,7 +255,7 @@ namespace RenbeTix.MediaInfo
 
         private string GetSubtitleStreamSize(int streamIndex)
         {
-            if (MediaInfo.SubtitleStreams[0].StreamSize == 0)
+            if (MediaInfo.SubtitleStreams[streamIndex].StreamSize == 0)
             {
                 return "";
             }

@@ -1,0 +1,174 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using RenbeTix.MediaInfo;
+using Xunit;
+
+namespace RenbeTix.Tests
+{
+    public class Form1Tests : TestFolder
+    {
+        private static MediaInfoObject OnlyFile(Form1 form)
+        {
+            return Find<ListBox>(form, "lbInputFiles").Items.Cast<MediaInfoObject>().Single();
+        }
+
+        [Fact]
+        public void StartWritesDefaultSettingsAndRestoresThemeAndLastUsedProfile()
+        {
+            using (var form = new Form1())
+            {
+                Assert.True(File.Exists("settings.xml"));
+                Assert.Equal(SystemColors.Control, form.BackColor);
+            }
+
+            new Settings { ColorTheme = "Dark", SaveLastUsedProfile = true }.WriteSettingsFile();
+            using (var form = new Form1())
+            {
+                form.Show();
+                Find<ComboBox>(form, "cbVideoCodec").Text = "hevc";
+                form.Close();
+            }
+
+            Assert.True(File.Exists(Form1.LastUsedProfileFile));
+            using (var form = new Form1())
+            {
+                Assert.Equal(Color.FromArgb(18, 18, 18), form.BackColor);
+                Assert.Equal("hevc", Find<ComboBox>(form, "cbVideoCodec").Text);
+            }
+        }
+
+        [Fact]
+        public void AddedFolderJoinsTheListAndShowsEachTracksOwnInfo()
+        {
+            Directory.CreateDirectory(Path.Combine(Folder, "in", "sub"));
+            File.Move(Sample, Path.Combine(Folder, "in", "sub", "sample.mkv"));
+            File.WriteAllText(Path.Combine(Folder, "in", "notes.txt"), "not a video");
+
+            using (var form = new Form1())
+            {
+                form.AddFiles(new[] { Path.Combine(Folder, "in") });
+
+                Assert.Equal("sample.mkv", OnlyFile(form).FileName);
+                var info = Find<RichTextBox>(form, "rtbMediaInfo").Text;
+                // The frame rate is read with a decimal point under any locale.
+                Assert.Contains("25.000 fps", info);
+                // Only the second audio track has a title, and only it shows one.
+                Assert.DoesNotMatch("Audio 1:[^\n]*\nTitle", info);
+                Assert.Contains("\nTitle: Commentary", info.Substring(info.IndexOf("Audio 2:")));
+                Assert.Equal(2, Find<CheckedListBox>(form, "lbAudioTracks").CheckedItems.Count);
+                Assert.Equal(1, Find<CheckedListBox>(form, "lbSubtitleTracks").CheckedItems.Count);
+            }
+        }
+
+        [Fact]
+        public void CommandLineIsBuiltFromTheControlsAndTheCheckedTracks()
+        {
+            using (var form = new Form1())
+            {
+                form.AddFiles(new[] { Sample });
+                Find<ComboBox>(form, "cbVideoCodec").Text = "hevc";
+                Find<ComboBox>(form, "cbVideoResolution").Text = "720p";
+                Find<ComboBox>(form, "cbVideoQuality").Text = "P7 (slowest)";
+                Find<NumericUpDown>(form, "NudVideoAverageBitrate").Value = 3000;
+                Find<ComboBox>(form, "cbAudioCodec").Text = "aac";
+                Find<ComboBox>(form, "cbSubtitleMetadata").Text = "clear";
+                Find<CheckedListBox>(form, "lbAudioTracks").SetItemChecked(0, false);
+
+                var cmd = form.BuildCommandLine(OnlyFile(form), false);
+
+                // The output goes beside the input, where sample.mkv is taken, so it is numbered.
+                Assert.Equal("--codec hevc --output-res 1280x-2 --output-depth 8 --tier main --video-metadata 1?copy --preset P7 --vbr 3000 "
+                    + "--audio-codec 2?aac --audio-bitrate 2?192 --chapter-copy --sub-copy 1 --sub-metadata 1?clear "
+                    + "-i \"" + Sample + "\" -o \"" + Folder + "\\sample (1).mkv\"", cmd);
+            }
+        }
+
+        [Fact]
+        public void BatchModeTakesThePreferredLanguageTracks()
+        {
+            new Settings { PreferredLanguages = new List<string> { "de" }, IncludeUndefinedLanguages = false }.WriteSettingsFile();
+            File.Copy(Sample, Path.Combine(Folder, "second.mkv"));
+            using (var form = new Form1())
+            {
+                form.AddFiles(new[] { Sample, Path.Combine(Folder, "second.mkv") });
+                var mediaObject = Find<ListBox>(form, "lbInputFiles").Items.Cast<MediaInfoObject>().First();
+
+                var cmd = form.BuildCommandLine(mediaObject, true);
+
+                Assert.Contains("--audio-copy 2 ", cmd);
+                Assert.DoesNotContain("--sub-copy", cmd);
+            }
+        }
+
+        [Fact]
+        public void SavedProfileLoadsBackIntoANewWindow()
+        {
+            string saved;
+            using (var form = new Form1())
+            {
+                form.AddFiles(new[] { Sample });
+                Find<ComboBox>(form, "cbVideoCodec").Text = "hevc";
+                Find<ComboBox>(form, "cbVideoProfile").Text = "main10";
+                Find<ComboBox>(form, "cbVideoResolution").Text = "Custom";
+                Find<NumericUpDown>(form, "NudVideoWidth").Value = 1280;
+                Find<NumericUpDown>(form, "NudVideoHeight").Value = 720;
+                Find<ComboBox>(form, "cbAudioCodec").Text = "opus";
+                Find<ComboBox>(form, "cbAudioBitrate").Text = "128";
+                Find<NumericUpDown>(form, "NudAudioVolume").Value = 1.5m;
+                Find<CheckBox>(form, "cbKeyOnChapter").Checked = true;
+                Find<ComboBox>(form, "cbContainer").Text = "mp4";
+                saved = form.BuildCommandLine(OnlyFile(form), false);
+                form.SaveProfile("profile.ini");
+            }
+
+            using (var form = new Form1())
+            {
+                form.AddFiles(new[] { Sample });
+                form.LoadProfile("profile.ini");
+                Assert.Equal(saved, form.BuildCommandLine(OnlyFile(form), false));
+            }
+            Assert.Contains("--codec hevc --profile main10 --output-res 1280x720 ", saved);
+            Assert.Contains("--audio-codec 1?opus --audio-codec 2?opus --audio-bitrate 1?128 --audio-bitrate 2?128 --audio-filter volume=1.5 ", saved);
+            Assert.EndsWith("sample.mp4\"", saved);
+        }
+
+        [Fact]
+        public void ConvertRunsTheEncoderForEachFile()
+        {
+            new Settings { OutputFolder = Path.Combine(Folder, "out") }.WriteSettingsFile();
+            using (var form = new Form1())
+            {
+                form.AddFiles(new[] { Sample });
+                form.ConvertFiles();
+            }
+            Assert.Equal(File.ReadAllBytes(Sample), File.ReadAllBytes(Path.Combine(Folder, "out", "sample.mkv")));
+        }
+
+        [Fact]
+        public void ThemeChoiceRecolorsTheWindowAndIsStored()
+        {
+            using (var form = new Form1())
+            {
+                Find<ComboBox>(form, "cbColorTheme").Text = "Dark";
+                Assert.Equal(Color.FromArgb(18, 18, 18), form.BackColor);
+                Assert.Equal(Color.White, Find<Button>(form, "btnConvert").ForeColor);
+            }
+            var settings = new Settings();
+            settings.ReadSettingsFile();
+            Assert.Equal("Dark", settings.ColorTheme);
+        }
+
+        [Fact]
+        public void AboutShowsTheVersionsOfBothTools()
+        {
+            using (var window = new AboutWindow(Theme.ColorThemes.Light))
+            {
+                Assert.Equal("NVEncC stand-in 1.0 (no GPU encoder, copies the input)", Find<LinkLabel>(window, "llblNvecc").Text);
+                Assert.StartsWith("MediaInfoLib - v", Find<LinkLabel>(window, "llblMediaInfo").Text);
+            }
+        }
+    }
+}
