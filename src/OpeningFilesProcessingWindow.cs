@@ -36,7 +36,8 @@ namespace RenbeTix
 
             _isDone = false;
             _thread = new Thread(ReadFiles);
-            _thread.Start();
+            // Started once the window has its handle: the worker's Invoke calls fail before that.
+            Load += (sender, e) => _thread.Start();
         }
 
         public List<MediaInfo.MediaInfoObject> MediaObjects { get; set; }

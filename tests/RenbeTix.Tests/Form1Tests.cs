@@ -148,6 +148,30 @@ namespace RenbeTix.Tests
         }
 
         [Fact]
+        public void SettingsSavedInTheirWindowApplyAtOnce()
+        {
+            using (var form = new Form1())
+            using (var timer = new Timer { Interval = 200 })
+            {
+                form.Show();
+                timer.Tick += (sender, e) =>
+                {
+                    var window = Application.OpenForms.OfType<SettingsWindow>().FirstOrDefault();
+                    if (window == null)
+                        return;
+                    timer.Stop();
+                    Find<TextBox>(window, "txtOutputFolder").Text = Path.Combine(Folder, "out");
+                    Find<Button>(window, "btnSave").PerformClick();
+                };
+                timer.Start();
+                Find<Button>(form, "btnSettings").PerformClick();
+
+                form.AddFiles(new[] { Sample });
+                Assert.EndsWith("out\\sample.mkv\"", form.BuildCommandLine(OnlyFile(form), false));
+            }
+        }
+
+        [Fact]
         public void ThemeChoiceRecolorsTheWindowAndIsStored()
         {
             using (var form = new Form1())
