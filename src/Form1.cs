@@ -403,7 +403,7 @@ namespace RenbeTix
         private List<int> PreferredTracks(IEnumerable<string> languages)
         {
             return languages
-                .Select((language, index) => string.IsNullOrEmpty(language) ? (_settings.IncludeUndefinedLanguages ? index : -1) : (_settings.PreferredLanguages.Contains(language) ? index : -1))
+                .Select((language, index) => (string.IsNullOrEmpty(language) ? _settings.IncludeUndefinedLanguages : _settings.PreferredLanguages.Contains(language)) ? index : -1)
                 .Where(index => index >= 0)
                 .ToList();
         }
