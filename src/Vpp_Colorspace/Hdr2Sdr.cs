@@ -1,3 +1,5 @@
+using System.Globalization;
+
 namespace RenbeTix.Vpp_Colorspace
 {
     /// <summary>
@@ -32,7 +34,8 @@ namespace RenbeTix.Vpp_Colorspace
 
         /// <summary>
         /// Returns the whole option with no trailing space. None or an unlisted Method gives an
-        /// empty string. Bt2390 takes only the shared source_peak and ldr_nits values.
+        /// empty string. Bt2390 takes only the shared source_peak and ldr_nits values. Decimals are
+        /// written in the invariant culture, since a decimal comma would split the option's values.
         /// </summary>
         public string GetCommandArgument()
         {
@@ -42,13 +45,13 @@ namespace RenbeTix.Vpp_Colorspace
                     return string.Empty;
                 case Hdr2SdrMethod.Hable:
                     // A null Hable leaves each coefficient empty, e.g. a=,b=.
-                    return $"--vpp-colorspace hdr2sdr=hable,source_peak={this.SourcePeak.ToString()},ldr_nits={this.LdrNits.ToString()},a={this.Hable?.A.ToString()},b={this.Hable?.B.ToString()},c={this.Hable?.C.ToString()},d={this.Hable?.D.ToString()},e={this.Hable?.E.ToString()},f={this.Hable?.F.ToString()}";
+                    return $"--vpp-colorspace hdr2sdr=hable,source_peak={this.SourcePeak.ToString(CultureInfo.InvariantCulture)},ldr_nits={this.LdrNits.ToString(CultureInfo.InvariantCulture)},a={this.Hable?.A.ToString(CultureInfo.InvariantCulture)},b={this.Hable?.B.ToString(CultureInfo.InvariantCulture)},c={this.Hable?.C.ToString(CultureInfo.InvariantCulture)},d={this.Hable?.D.ToString(CultureInfo.InvariantCulture)},e={this.Hable?.E.ToString(CultureInfo.InvariantCulture)},f={this.Hable?.F.ToString(CultureInfo.InvariantCulture)}";
                 case Hdr2SdrMethod.Mobius:
-                    return $"--vpp-colorspace hdr2sdr=mobius,source_peak={this.SourcePeak.ToString()},ldr_nits={this.LdrNits.ToString()},transition={this.Mobius?.Transition},peak={this.Mobius?.Peak}";
+                    return $"--vpp-colorspace hdr2sdr=mobius,source_peak={this.SourcePeak.ToString(CultureInfo.InvariantCulture)},ldr_nits={this.LdrNits.ToString(CultureInfo.InvariantCulture)},transition={this.Mobius?.Transition.ToString(CultureInfo.InvariantCulture)},peak={this.Mobius?.Peak.ToString(CultureInfo.InvariantCulture)}";
                 case Hdr2SdrMethod.Reinhard:
-                    return $"--vpp-colorspace hdr2sdr=reinhard,source_peak={this.SourcePeak.ToString()},ldr_nits={this.LdrNits.ToString()},contrast={this.Reinhard?.Contrast},peak={this.Reinhard?.Peak}";
+                    return $"--vpp-colorspace hdr2sdr=reinhard,source_peak={this.SourcePeak.ToString(CultureInfo.InvariantCulture)},ldr_nits={this.LdrNits.ToString(CultureInfo.InvariantCulture)},contrast={this.Reinhard?.Contrast.ToString(CultureInfo.InvariantCulture)},peak={this.Reinhard?.Peak.ToString(CultureInfo.InvariantCulture)}";
                 case Hdr2SdrMethod.Bt2390:
-                    return $"--vpp-colorspace hdr2sdr=bt2390,source_peak={this.SourcePeak.ToString()},ldr_nits={this.LdrNits.ToString()}";
+                    return $"--vpp-colorspace hdr2sdr=bt2390,source_peak={this.SourcePeak.ToString(CultureInfo.InvariantCulture)},ldr_nits={this.LdrNits.ToString(CultureInfo.InvariantCulture)}";
                 default:
                     break;
             }

@@ -1,9 +1,12 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using RenbeTix.MediaInfo;
+using RenbeTix.Vpp_Colorspace;
 using Xunit;
 
 namespace RenbeTix.Tests
@@ -13,6 +16,26 @@ namespace RenbeTix.Tests
         private static MediaInfoObject OnlyFile(Form1 form)
         {
             return Find<ListBox>(form, "lbInputFiles").Items.Cast<MediaInfoObject>().Single();
+        }
+
+        /// <summary>
+        /// Clicks a button that shows a dialog of type T and, once the dialog is open, answers it.
+        /// </summary>
+        private static void AnswerDialog<T>(Button opener, Action<T> answer) where T : Form
+        {
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    var window = Application.OpenForms.OfType<T>().FirstOrDefault();
+                    if (window == null)
+                        return;
+                    timer.Stop();
+                    answer(window);
+                };
+                timer.Start();
+                opener.PerformClick();
+            }
         }
 
         [Fact]
@@ -133,6 +156,55 @@ namespace RenbeTix.Tests
             Assert.Contains("--codec hevc --profile main10 --output-res 1280x720 ", saved);
             Assert.Contains("--audio-codec 1?opus --audio-codec 2?opus --audio-bitrate 1?128 --audio-bitrate 2?128 --audio-filter volume=1.5 ", saved);
             Assert.EndsWith("sample.mp4\"", saved);
+        }
+
+        [Fact]
+        public void RemovedAndClearedFilesLeaveTheListAndAreNotEncoded()
+        {
+            var second = Path.Combine(Folder, "second.mkv");
+            File.Copy(Sample, second);
+            using (var form = new Form1())
+            {
+                form.Show();
+                form.AddFiles(new[] { Sample, second });
+                var list = Find<ListBox>(form, "lbInputFiles");
+                list.SelectedIndex = 1;
+                Find<Button>(form, "btnRemoveInputFile").PerformClick();
+                Assert.Equal("sample.mkv", OnlyFile(form).FileName);
+
+                Find<Button>(form, "btnClearInputFiles").PerformClick();
+                Assert.Empty(list.Items);
+                Find<Button>(form, "btnConvert").PerformClick();
+            }
+            Assert.Empty(Directory.GetFiles(Folder, "* (1).mkv"));
+        }
+
+        [Fact]
+        public void ColorspaceChosenInItsWindowReachesTheCommandLineWithDecimalPoints()
+        {
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("sv-SE");
+            try
+            {
+                using (var form = new Form1())
+                {
+                    form.Show();
+                    AnswerDialog<ColorspaceWindow>(Find<Button>(form, "btnColorspace"), window =>
+                    {
+                        Find<RadioButton>(window, "rbHdr2Sdr").Checked = true;
+                        Find<RadioButton>(window, "rbHdrHable").Checked = true;
+                        Find<Button>(window, "btnOk").PerformClick();
+                    });
+
+                    form.AddFiles(new[] { Sample });
+                    Assert.Contains("--vpp-colorspace hdr2sdr=hable,source_peak=1000,ldr_nits=100,a=0.22,b=0.3,c=0.1,d=0.2,e=0.01,f=0.3 ",
+                        form.BuildCommandLine(OnlyFile(form), false));
+                }
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]
