@@ -223,20 +223,13 @@ namespace RenbeTix.Tests
         public void SettingsSavedInTheirWindowApplyAtOnce()
         {
             using (var form = new Form1())
-            using (var timer = new Timer { Interval = 200 })
             {
                 form.Show();
-                timer.Tick += (sender, e) =>
+                AnswerDialog<SettingsWindow>(Find<Button>(form, "btnSettings"), window =>
                 {
-                    var window = Application.OpenForms.OfType<SettingsWindow>().FirstOrDefault();
-                    if (window == null)
-                        return;
-                    timer.Stop();
                     Find<TextBox>(window, "txtOutputFolder").Text = Path.Combine(Folder, "out");
                     Find<Button>(window, "btnSave").PerformClick();
-                };
-                timer.Start();
-                Find<Button>(form, "btnSettings").PerformClick();
+                });
 
                 form.AddFiles(new[] { Sample });
                 Assert.EndsWith("out\\sample.mkv\"", form.BuildCommandLine(OnlyFile(form), false));
