@@ -72,6 +72,7 @@ namespace RenbeTix
             _process = new Process { StartInfo = pInfo };
             _process.Start();
             var result = _process.StandardOutput.ReadLine();
+            _process.Dispose();
 
             // ReadLine returns null when the tool closes stdout without writing a line.
             if (result == null)
@@ -113,6 +114,7 @@ namespace RenbeTix
             output.ReadLine();
 
             var result = output.ReadLine();
+            _process.Dispose();
 
             llblMediaInfo.Text = result;
         }

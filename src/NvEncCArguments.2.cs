@@ -508,10 +508,11 @@ namespace RenbeTix
             //clear the subtitle metadata if requested
             if (SubtitleMetadata.ToLower().Equals("clear"))
             {
-                // SelectedSubtitles must be non-null when clearing.
+                // SelectedSubtitles must be non-null when clearing. Stored indexes are zero-based,
+                // so each is written plus one, as for --sub-copy.
                 foreach (var item in SelectedSubtitles)
                 {
-                    result += "--sub-metadata " + item + "?clear ";
+                    result += "--sub-metadata " + (item + 1) + "?clear ";
                 }
             }
 

@@ -320,7 +320,9 @@ namespace RenbeTix
 
             StringBuilder cmd = new StringBuilder();
 
-            cmd.Append("--chapter \"").Append(ChaptersFile).Append("\" ");
+            // With no chapter file chosen, no --chapter option is written.
+            if (!string.IsNullOrEmpty(ChaptersFile))
+                cmd.Append("--chapter \"").Append(ChaptersFile).Append("\" ");
             if (ChapterNoTrim)
                 cmd.Append("--chapter-no-trim ");
             if (KeyOnChapters)

@@ -24,8 +24,9 @@ namespace RenbeTix
         public List<MediaInfoObject> MediaObjects { get; set; }
 
         /// <summary>
-        /// Reading starts at once on a separate thread. If the window closes before reading ends,
-        /// MediaObjects becomes null, which marks the list as incomplete.
+        /// Reading starts on a separate thread once the window has its handle, which the worker's
+        /// Invoke calls need. If the window closes before reading ends, MediaObjects becomes null,
+        /// which marks the list as incomplete.
         /// </summary>
         public OpeningFilesProcessingWindow(Theme.ColorThemes colorTheme, List<MediaInfoObject> mediaObjects)
         {
@@ -41,7 +42,7 @@ namespace RenbeTix
 
             _isDone = false;
             _thread = new Thread(ReadFiles);
-            _thread.Start();
+            Load += (sender, e) => _thread.Start();
         }
 
         private void ReadFiles()

@@ -124,12 +124,15 @@ namespace RenbeTix
                 StartInfo = setting
             };
             _process.Start();
+            // Standard output is drained in the background, so a full pipe cannot block the encoder.
+            _process.BeginOutputReadLine();
 
             //the stream due to read the error logs
             StreamReader echoErrorLog = _process.StandardError;
 
             //high level output the line read from the error stream
-            while (echoErrorLog.ReadLine() is string readErrorLine)
+            // Lines still in the pipe once the window is closing are not relayed to it.
+            while (!_isClosing && echoErrorLog.ReadLine() is string readErrorLine)
             {
                 //echo the already read line to the user
 
@@ -189,15 +192,16 @@ namespace RenbeTix
         }
 
         /// <summary>
-        /// Closing by any route kills a running encoder. The flag stops the worker from closing the
-        /// window again.
+        /// Closing by any route kills a running encoder. The flag, set before the kill, stops the
+        /// worker from relaying the encoder's last lines to the window or closing it again.
         /// </summary>
         private void ProcessingWindow_FormClosing(object sender, FormClosingEventArgs e)
         {
+            _isClosing = true;
+
             if (_process != null && !_process.HasExited)
                 _process.Kill();
 
-            _isClosing = true;
             _timer.Stop();
         }
 

@@ -61,8 +61,8 @@ namespace RenbeTix {
                 _remoteBuild = int.Parse(remoteValue);
             }
 
-            // A remote version counts only when major and minor are both nonzero.
-            return _remoteMajor != 0 && _remoteMinor != 0;
+            // A remote version counts unless major and minor are both zero, so 2.0 counts.
+            return _remoteMajor != 0 || _remoteMinor != 0;
         }
 
         private bool CompareVersions() {

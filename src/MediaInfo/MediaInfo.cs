@@ -722,16 +722,17 @@ namespace RenbeTix.MediaInfo
                 RedirectStandardError = true
             };
 
-            var p = new Process
+            using (var p = new Process
             {
                 StartInfo = pInfo
-            };
+            })
+            {
+                p.Start();
 
-            p.Start();
-
-            // ReadToEnd blocks until the tool closes its output, so the constructor returns only
-            // after the analysis has finished.
-            return ReadMediaInfoProcessStream(p.StandardOutput);
+                // ReadToEnd blocks until the tool closes its output, so the constructor returns
+                // only after the analysis has finished.
+                return ReadMediaInfoProcessStream(p.StandardOutput);
+            }
         }
 
         [SuppressMessage("ReSharper", "UseObjectOrCollectionInitializer")]
@@ -855,11 +856,10 @@ namespace RenbeTix.MediaInfo
 
         private string GetVideoLanguageEnglishName(int streamIndex)
         {
-            // CultureInfo throws CultureNotFoundException when the language code is not a culture
-            // name it knows. A code of "en" yields "English".
+            // A code of "en" yields "English".
             return MediaInfo.VideoStreams[streamIndex].Language != null &&
                     !MediaInfo.VideoStreams[streamIndex].Language.Equals("")
-                        ? new CultureInfo(MediaInfo.VideoStreams[streamIndex].Language).EnglishName + ", "
+                        ? GetLanguageEnglishName(MediaInfo.VideoStreams[streamIndex].Language)
                         : "";
         }
 
@@ -960,10 +960,10 @@ namespace RenbeTix.MediaInfo
 
         private string GetAudioLanguageEnglishName(int streamIndex)
         {
-            // Same culture lookup as for video. An unknown code throws CultureNotFoundException.
+            // Same culture lookup as for video.
             return string.IsNullOrEmpty(MediaInfo.AudioStreams[streamIndex].Language)
                         ? ""
-                        : new CultureInfo(MediaInfo.AudioStreams[streamIndex].Language).EnglishName + ", ";
+                        : GetLanguageEnglishName(MediaInfo.AudioStreams[streamIndex].Language);
         }
 
         private string GetAudioBitrate(int streamIndex)
@@ -1040,10 +1040,10 @@ namespace RenbeTix.MediaInfo
 
         private string GetSubtitleLanguageEnglishName(int streamIndex)
         {
-            // Same culture lookup as for video. An unknown code throws CultureNotFoundException.
+            // Same culture lookup as for video.
             return MediaInfo.SubtitleStreams[streamIndex].Language != null &&
                     !MediaInfo.SubtitleStreams[streamIndex].Language.Equals("")
-                        ? new CultureInfo(MediaInfo.SubtitleStreams[streamIndex].Language).EnglishName + ", "
+                        ? GetLanguageEnglishName(MediaInfo.SubtitleStreams[streamIndex].Language)
                         : "";
         }
 
@@ -1059,6 +1059,20 @@ namespace RenbeTix.MediaInfo
             return MediaInfo.SubtitleStreams[streamIndex].StreamSize == 0
                         ? ""
                         : Utilities.FormatSize(MediaInfo.SubtitleStreams[streamIndex].StreamSize) + ", ";
+        }
+
+        private static string GetLanguageEnglishName(string language)
+        {
+            // CultureInfo throws CultureNotFoundException when the language code is not a culture
+            // name it knows, such as "mul" for several languages; such a code is shown as it is.
+            try
+            {
+                return new CultureInfo(language).EnglishName + ", ";
+            }
+            catch (CultureNotFoundException)
+            {
+                return language + ", ";
+            }
         }
 
         private static string RemoveLastComma(string output)

@@ -67,9 +67,7 @@ namespace RenbeTix.MediaInfo
         {
             if (MediaInfo.VideoStreams[streamIndex].Language != null && !MediaInfo.VideoStreams[streamIndex].Language.Equals(""))
             {
-                // The language text is passed to CultureInfo as a culture name. A code it does not
-                // recognise throws CultureNotFoundException.
-                return new CultureInfo(MediaInfo.VideoStreams[streamIndex].Language).EnglishName + ", ";
+                return GetLanguageEnglishName(MediaInfo.VideoStreams[streamIndex].Language);
             }
             return "";
         }
@@ -159,7 +157,7 @@ namespace RenbeTix.MediaInfo
         {
             if (!string.IsNullOrEmpty(MediaInfo.AudioStreams[streamIndex].Language))
             {
-                return new CultureInfo(MediaInfo.AudioStreams[streamIndex].Language).EnglishName + ", ";
+                return GetLanguageEnglishName(MediaInfo.AudioStreams[streamIndex].Language);
             }
             return "";
         }
@@ -239,7 +237,7 @@ namespace RenbeTix.MediaInfo
         {
             if (MediaInfo.SubtitleStreams[streamIndex].Language != null && !MediaInfo.SubtitleStreams[streamIndex].Language.Equals(""))
             {
-                return new CultureInfo(MediaInfo.SubtitleStreams[streamIndex].Language).EnglishName + ", ";
+                return GetLanguageEnglishName(MediaInfo.SubtitleStreams[streamIndex].Language);
             }
             return "";
         }
@@ -260,6 +258,22 @@ namespace RenbeTix.MediaInfo
                 return "";
             }
             return Utilities.FormatSize(MediaInfo.SubtitleStreams[streamIndex].StreamSize) + ", ";
+        }
+
+        /// <summary>
+        /// The language text is passed to CultureInfo as a culture name. A code that it does not
+        /// recognise, such as "mul" for several languages, is shown as it is.
+        /// </summary>
+        private static string GetLanguageEnglishName(string language)
+        {
+            try
+            {
+                return new CultureInfo(language).EnglishName + ", ";
+            }
+            catch (CultureNotFoundException)
+            {
+                return language + ", ";
+            }
         }
 
         /// <summary>

@@ -112,11 +112,14 @@ namespace RenbeTix.MediaInfo
                 RedirectStandardOutput = true,
                 RedirectStandardError = true
             };
-            Process p = new Process { StartInfo = startInfo };
-            p.Start();
-            // This blocks until the tool closes its standard output. The exit code and the error
-            // stream are not read.
-            return ReadMediaInfoProcessStream(p.StandardOutput);
+            // Disposing the process also closes its redirected pipes.
+            using (Process p = new Process { StartInfo = startInfo })
+            {
+                p.Start();
+                // This blocks until the tool closes its standard output. The exit code and the
+                // error stream are not read.
+                return ReadMediaInfoProcessStream(p.StandardOutput);
+            }
         }
 
         private static string ReadMediaInfoProcessStream(StreamReader streamReader)

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using RenbeTix.MediaInfo;
 using RenbeTix.Vpp_Colorspace;
@@ -67,7 +68,11 @@ namespace RenbeTix.Tests
         public void AddedFolderJoinsTheListAndShowsEachTracksOwnInfo()
         {
             Directory.CreateDirectory(Path.Combine(Folder, "in", "sub"));
-            File.Move(Sample, Path.Combine(Folder, "in", "sub", "sample.mkv"));
+            // The second audio track's language tag "ger" becomes "mul" (several languages),
+            // which is no culture name.
+            var bytes = File.ReadAllBytes(Sample);
+            Encoding.ASCII.GetBytes("mul").CopyTo(bytes, Encoding.ASCII.GetString(bytes).IndexOf("ger", StringComparison.Ordinal));
+            File.WriteAllBytes(Path.Combine(Folder, "in", "sub", "sample.mkv"), bytes);
             File.WriteAllText(Path.Combine(Folder, "in", "notes.txt"), "not a video");
 
             using (var form = new Form1())
@@ -78,6 +83,8 @@ namespace RenbeTix.Tests
                 var info = Find<RichTextBox>(form, "rtbMediaInfo").Text;
                 // The frame rate is read with a decimal point under any locale.
                 Assert.Contains("25.000 fps", info);
+                Assert.Contains("Audio 1: English, ", info);
+                Assert.Contains("Audio 2: mul, ", info);
                 // Only the second audio track has a title, and only it shows one.
                 Assert.DoesNotMatch("Audio 1:[^\n]*\nTitle", info);
                 Assert.Contains("\nTitle: Commentary", info.Substring(info.IndexOf("Audio 2:")));
@@ -106,6 +113,10 @@ namespace RenbeTix.Tests
                 Assert.Equal("--codec hevc --output-res 1280x-2 --output-depth 8 --tier main --video-metadata 1?copy --preset P7 --vbr 3000 "
                     + "--audio-codec 2?aac --audio-bitrate 2?192 --chapter-copy --sub-copy 1 --sub-metadata 1?clear "
                     + "-i \"" + Sample + "\" -o \"" + Folder + "\\sample (1).mkv\"", cmd);
+
+                // Neither copied nor read from a file: no chapter option at all.
+                Find<CheckBox>(form, "cbChaptersCopy").Checked = false;
+                Assert.DoesNotContain("--chapter", form.BuildCommandLine(OnlyFile(form), false));
             }
         }
 
@@ -217,6 +228,36 @@ namespace RenbeTix.Tests
                 form.ConvertFiles();
             }
             Assert.Equal(File.ReadAllBytes(Sample), File.ReadAllBytes(Path.Combine(Folder, "out", "sample.mkv")));
+        }
+
+        [Fact]
+        public void CancelQueueWhileEncodingStopsTheEncoderAndTheRestOfTheQueue()
+        {
+            new Settings { OutputFolder = Path.Combine(Folder, "out") }.WriteSettingsFile();
+            // A larger file keeps the encoder stand-in writing progress lines for about two seconds.
+            using (var stream = new FileStream(Sample, FileMode.Append))
+                stream.Write(new byte[1 << 20], 0, 1 << 20);
+            File.Copy(Sample, Path.Combine(Folder, "second.mkv"));
+            using (var form = new Form1())
+            {
+                form.Show();
+                form.AddFiles(new[] { Sample, Path.Combine(Folder, "second.mkv") });
+                AnswerDialog<ProcessingWindow>(Find<Button>(form, "btnConvert"), window =>
+                {
+                    // Busy for a second, so that the encoder's lines queue up before the cancel.
+                    System.Threading.Thread.Sleep(1000);
+                    Find<Button>(window, "btnCancelQueue").PerformClick();
+                });
+                // The worker may still hold lines from the killed encoder; none may reach the
+                // closed window.
+                for (var i = 0; i < 10; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(100);
+                }
+            }
+            Assert.False(File.Exists(Path.Combine(Folder, "out", "second.mkv")));
+            Assert.NotEqual(new FileInfo(Sample).Length, new FileInfo(Path.Combine(Folder, "out", "sample.mkv")).Length);
         }
 
         [Fact]

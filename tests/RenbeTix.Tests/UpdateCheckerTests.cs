@@ -21,8 +21,10 @@ namespace RenbeTix.Tests
             var version = Assembly.GetAssembly(typeof(Form1)).GetName().Version;
             Directory.CreateDirectory(Path.Combine("www", "stand-in"));
             Directory.CreateDirectory(Path.Combine("www", "same"));
+            Directory.CreateDirectory(Path.Combine("www", "major"));
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "version.php"), Path.Combine("www", "stand-in", "version.php"));
             File.WriteAllText(Path.Combine("www", "same", "version.php"), $"<currentVersion><major>{version.Major}</major><minor>{version.Minor}</minor><revision>{version.Revision}</revision><build>{version.Build}</build></currentVersion>");
+            File.WriteAllText(Path.Combine("www", "major", "version.php"), "<currentVersion><major>2</major><minor>0</minor><revision>0</revision><build>0</build></currentVersion>");
 
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -41,6 +43,9 @@ namespace RenbeTix.Tests
                     Assert.True(new UpdateChecker().NewVersionExists());
                     Environment.SetEnvironmentVariable("RENBETIX_UPDATE_URL", url + "same/version.php");
                     Assert.False(new UpdateChecker().NewVersionExists());
+                    // A new major release has minor version 0.
+                    Environment.SetEnvironmentVariable("RENBETIX_UPDATE_URL", url + "major/version.php");
+                    Assert.True(new UpdateChecker().NewVersionExists());
                 }
                 finally
                 {
