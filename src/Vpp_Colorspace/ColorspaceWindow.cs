@@ -38,7 +38,7 @@ namespace RenbeTix.Vpp_Colorspace
         private ComboBox cbTransferTo;
         private Label lblTransferFrom;
         private ComboBox cbTransferFrom;
-        private RadioButton rbTranfer;
+        private RadioButton rbTransfer;
         private GroupBox gbRange;
         private Label lbRangeTo;
         private ComboBox cbRangeTo;
@@ -128,7 +128,7 @@ namespace RenbeTix.Vpp_Colorspace
                     break;
 
                 case VppColorspace.ActiveArguments.Transfer:
-                    rbTranfer.Checked = true;
+                    rbTransfer.Checked = true;
                     cbTransferFrom.Text = vppColorspace.Transfer?.From;
                     cbTransferTo.Text = vppColorspace.Transfer?.To;
                     break;
@@ -239,7 +239,7 @@ namespace RenbeTix.Vpp_Colorspace
                 Colorspace.ActiveArgument = VppColorspace.ActiveArguments.ColorPrim;
             }
 
-            if (rbTranfer.Checked)
+            if (rbTransfer.Checked)
             {
                 Utilities.EnableChildren(gbTransfer);
                 Colorspace.ActiveArgument = VppColorspace.ActiveArguments.Transfer;
@@ -268,7 +268,7 @@ namespace RenbeTix.Vpp_Colorspace
         /// Bt2390 and None have no parameter group. gbMiscSettings is never disabled here, since
         /// its values apply to every method.
         /// </summary>
-        private void HdrToSdsRadioButtons_CheckedChanged(object sender, EventArgs e)
+        private void HdrToSdrRadioButtons_CheckedChanged(object sender, EventArgs e)
         {
             Utilities.DisableChildren(gbHdrHable);
             Utilities.DisableChildren(gbHdrMobius);
@@ -388,7 +388,7 @@ namespace RenbeTix.Vpp_Colorspace
             cbTransferTo = new ComboBox();
             lblTransferFrom = new Label();
             cbTransferFrom = new ComboBox();
-            rbTranfer = new RadioButton();
+            rbTransfer = new RadioButton();
             gbRange = new GroupBox();
             lbRangeTo = new Label();
             cbRangeTo = new ComboBox();
@@ -747,18 +747,18 @@ namespace RenbeTix.Vpp_Colorspace
             cbTransferFrom.Size = new Size(80, 21);
             cbTransferFrom.TabIndex = 18;
             // 
-            // rbTranfer
+            // rbTransfer
             // 
-            rbTranfer.AutoSize = true;
-            rbTranfer.ForeColor = Color.White;
-            rbTranfer.Location = new Point(10, 221);
-            rbTranfer.Name = "rbTranfer";
-            rbTranfer.Size = new Size(64, 17);
-            rbTranfer.TabIndex = 44;
-            rbTranfer.TabStop = true;
-            rbTranfer.Text = "Transfer";
-            rbTranfer.UseVisualStyleBackColor = true;
-            rbTranfer.CheckedChanged += RadioButtonsChanged;
+            rbTransfer.AutoSize = true;
+            rbTransfer.ForeColor = Color.White;
+            rbTransfer.Location = new Point(10, 221);
+            rbTransfer.Name = "rbTransfer";
+            rbTransfer.Size = new Size(64, 17);
+            rbTransfer.TabIndex = 44;
+            rbTransfer.TabStop = true;
+            rbTransfer.Text = "Transfer";
+            rbTransfer.UseVisualStyleBackColor = true;
+            rbTransfer.CheckedChanged += RadioButtonsChanged;
             // 
             // gbRange
             // 
@@ -1180,7 +1180,7 @@ namespace RenbeTix.Vpp_Colorspace
             rbHdrBt2390.TabStop = true;
             rbHdrBt2390.Text = "bt2390";
             rbHdrBt2390.UseVisualStyleBackColor = true;
-            rbHdrBt2390.CheckedChanged += HdrToSdsRadioButtons_CheckedChanged;
+            rbHdrBt2390.CheckedChanged += HdrToSdrRadioButtons_CheckedChanged;
             // 
             // rbHdrReinhard
             // 
@@ -1193,7 +1193,7 @@ namespace RenbeTix.Vpp_Colorspace
             rbHdrReinhard.TabStop = true;
             rbHdrReinhard.Text = "Reinhard";
             rbHdrReinhard.UseVisualStyleBackColor = true;
-            rbHdrReinhard.CheckedChanged += HdrToSdsRadioButtons_CheckedChanged;
+            rbHdrReinhard.CheckedChanged += HdrToSdrRadioButtons_CheckedChanged;
             // 
             // rbHdrMobius
             // 
@@ -1206,7 +1206,7 @@ namespace RenbeTix.Vpp_Colorspace
             rbHdrMobius.TabStop = true;
             rbHdrMobius.Text = "Mobius";
             rbHdrMobius.UseVisualStyleBackColor = true;
-            rbHdrMobius.CheckedChanged += HdrToSdsRadioButtons_CheckedChanged;
+            rbHdrMobius.CheckedChanged += HdrToSdrRadioButtons_CheckedChanged;
             // 
             // rbHdrHable
             // 
@@ -1219,7 +1219,7 @@ namespace RenbeTix.Vpp_Colorspace
             rbHdrHable.TabStop = true;
             rbHdrHable.Text = "Hable";
             rbHdrHable.UseVisualStyleBackColor = true;
-            rbHdrHable.CheckedChanged += HdrToSdsRadioButtons_CheckedChanged;
+            rbHdrHable.CheckedChanged += HdrToSdrRadioButtons_CheckedChanged;
             // 
             // rbHdrNone
             // 
@@ -1232,7 +1232,7 @@ namespace RenbeTix.Vpp_Colorspace
             rbHdrNone.TabStop = true;
             rbHdrNone.Text = "None";
             rbHdrNone.UseVisualStyleBackColor = true;
-            rbHdrNone.CheckedChanged += HdrToSdsRadioButtons_CheckedChanged;
+            rbHdrNone.CheckedChanged += HdrToSdrRadioButtons_CheckedChanged;
             // 
             // ColorspaceWindow
             // 
@@ -1247,7 +1247,7 @@ namespace RenbeTix.Vpp_Colorspace
             Controls.Add(gbRange);
             Controls.Add(rbRange);
             Controls.Add(gbTransfer);
-            Controls.Add(rbTranfer);
+            Controls.Add(rbTransfer);
             Controls.Add(gbColorprim);
             Controls.Add(rbNone);
             Controls.Add(rbColorprim);
