@@ -19,12 +19,12 @@ namespace RenbeTix
         private CheckBox cbIncludeUndefined;
         private Button btnCancel;
         private Button btnSave;
-        private CheckedListBox clbpreferredLanguages;
+        private CheckedListBox clbPreferredLanguages;
         private CheckBox cbSaveLastUsedProfile;
         private GroupBox gbPreferredLanguages;
 
         readonly Settings _settings = new Settings();
-        readonly List<string> _countryList = new List<string>();
+        readonly List<string> _preferredLanguages = new List<string>();
         public SettingsWindow(Theme.ColorThemes colorTheme)
         {
             InitializeComponent();
@@ -32,7 +32,7 @@ namespace RenbeTix
             // Icone fra Resources
             Icon = Properties.Resources.logo;
             // Farvetema
-            var t = new Theme(this, colorTheme);
+            new Theme(this, colorTheme);
 
             // Læs indstillinger fra filen
             _settings.ReadSettingsFile();
@@ -48,7 +48,7 @@ namespace RenbeTix
                 // A language starts checked when its two-letter code is in the stored preferences.
                 bool isChecked = _settings.PreferredLanguages.Contains(lang.TwoLetterCode);
                 // Items are Language objects, which Save casts back to read their codes.
-                clbpreferredLanguages.Items.Add(lang, isChecked);
+                clbPreferredLanguages.Items.Add(lang, isChecked);
             }
         }
 
@@ -59,17 +59,17 @@ namespace RenbeTix
         private void BtnSave_Click(object sender, EventArgs e)
         {
          
-            foreach (object item in clbpreferredLanguages.CheckedItems)
+            foreach (object item in clbPreferredLanguages.CheckedItems)
             {
                 // Only checked languages are stored, as two-letter codes.
-                _countryList.Add(((Language)item).TwoLetterCode);
+                _preferredLanguages.Add(((Language)item).TwoLetterCode);
             }
 
             _settings.OutputFolder = txtOutputFolder.Text;
             _settings.SaveLastUsedProfile = cbSaveLastUsedProfile.Checked;
             _settings.IncludeUndefinedLanguages = cbIncludeUndefined.Checked;
 
-            _settings.PreferredLanguages = _countryList;
+            _settings.PreferredLanguages = _preferredLanguages;
             // The file is written at once, including an output folder that may not exist.
             _settings.WriteSettingsFile();
         }
@@ -114,7 +114,7 @@ namespace RenbeTix
             cbIncludeUndefined = new CheckBox();
             btnCancel = new Button();
             btnSave = new Button();
-            clbpreferredLanguages = new CheckedListBox();
+            clbPreferredLanguages = new CheckedListBox();
             cbSaveLastUsedProfile = new CheckBox();
             gbPreferredLanguages = new GroupBox();
             gbPreferredLanguages.SuspendLayout();
@@ -182,14 +182,14 @@ namespace RenbeTix
             btnSave.UseVisualStyleBackColor = true;
             btnSave.Click += BtnSave_Click;
             // 
-            // clbpreferredLanguages
+            // clbPreferredLanguages
             // 
-            clbpreferredLanguages.CheckOnClick = true;
-            clbpreferredLanguages.FormattingEnabled = true;
-            clbpreferredLanguages.Location = new Point(6, 42);
-            clbpreferredLanguages.Name = "clbpreferredLanguages";
-            clbpreferredLanguages.Size = new Size(410, 124);
-            clbpreferredLanguages.TabIndex = 39;
+            clbPreferredLanguages.CheckOnClick = true;
+            clbPreferredLanguages.FormattingEnabled = true;
+            clbPreferredLanguages.Location = new Point(6, 42);
+            clbPreferredLanguages.Name = "clbPreferredLanguages";
+            clbPreferredLanguages.Size = new Size(410, 124);
+            clbPreferredLanguages.TabIndex = 39;
             // 
             // cbSaveLastUsedProfile
             // 
@@ -204,7 +204,7 @@ namespace RenbeTix
             // gbPreferredLanguages
             // 
             gbPreferredLanguages.Controls.Add(cbIncludeUndefined);
-            gbPreferredLanguages.Controls.Add(clbpreferredLanguages);
+            gbPreferredLanguages.Controls.Add(clbPreferredLanguages);
             gbPreferredLanguages.Location = new Point(12, 92);
             gbPreferredLanguages.Name = "gbPreferredLanguages";
             gbPreferredLanguages.Size = new Size(422, 178);
