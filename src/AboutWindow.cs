@@ -19,7 +19,7 @@ namespace RenbeTix
         private readonly string _encoderPath;
 
         private IContainer components = null;
-        private LinkLabel llblNvecc;
+        private LinkLabel llblNvEncC;
         private Label lblAbout;
         private PictureBox pbLogo;
         private LinkLabel llblMediaInfo;
@@ -85,7 +85,7 @@ namespace RenbeTix
 
             if (match.Success)
             {
-                llblNvecc.Text = match.Groups[1].Value;
+                llblNvEncC.Text = match.Groups[1].Value;
             }
         }
 
@@ -121,12 +121,12 @@ namespace RenbeTix
 
 
         #region Events
-        private void LblNvecc_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void LlblNvEncC_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             Process.Start("https://github.com/rigaya/NVEnc");
         }
 
-        private void LblMediaInfo_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void LlblMediaInfo_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             Process.Start("https://mediaarea.net/en/MediaInfo");
         }
@@ -156,7 +156,7 @@ namespace RenbeTix
 
         private void InitializeComponent()
         {
-            llblNvecc = new LinkLabel();
+            llblNvEncC = new LinkLabel();
             lblAbout = new Label();
             pbLogo = new PictureBox();
             llblMediaInfo = new LinkLabel();
@@ -164,17 +164,17 @@ namespace RenbeTix
             ((ISupportInitialize)pbLogo).BeginInit();
             SuspendLayout();
 
-            llblNvecc.ForeColor = Color.White;
-            llblNvecc.LinkBehavior = LinkBehavior.HoverUnderline;
-            llblNvecc.LinkColor = Color.White;
-            llblNvecc.Location = new Point(12, 183);
-            llblNvecc.Name = "llblNvecc";
-            llblNvecc.Size = new Size(300, 13);
-            llblNvecc.TabIndex = 7;
-            llblNvecc.TabStop = true;
-            llblNvecc.Text = "NVEncC by rigaya";
-            llblNvecc.TextAlign = ContentAlignment.MiddleCenter;
-            llblNvecc.LinkClicked += LblNvecc_LinkClicked;
+            llblNvEncC.ForeColor = Color.White;
+            llblNvEncC.LinkBehavior = LinkBehavior.HoverUnderline;
+            llblNvEncC.LinkColor = Color.White;
+            llblNvEncC.Location = new Point(12, 183);
+            llblNvEncC.Name = "llblNvEncC";
+            llblNvEncC.Size = new Size(300, 13);
+            llblNvEncC.TabIndex = 7;
+            llblNvEncC.TabStop = true;
+            llblNvEncC.Text = "NVEncC by rigaya";
+            llblNvEncC.TextAlign = ContentAlignment.MiddleCenter;
+            llblNvEncC.LinkClicked += LlblNvEncC_LinkClicked;
 
             lblAbout.Font = new Font("Microsoft Sans Serif", 12F, FontStyle.Regular, GraphicsUnit.Point, 0);
             lblAbout.ForeColor = Color.White;
@@ -205,7 +205,7 @@ namespace RenbeTix
             llblMediaInfo.TabStop = true;
             llblMediaInfo.Text = "MediaInfo";
             llblMediaInfo.TextAlign = ContentAlignment.MiddleCenter;
-            llblMediaInfo.LinkClicked += LblMediaInfo_LinkClicked;
+            llblMediaInfo.LinkClicked += LlblMediaInfo_LinkClicked;
 
             llblPoweredBy.ForeColor = Color.White;
             llblPoweredBy.LinkBehavior = LinkBehavior.NeverUnderline;
@@ -224,7 +224,7 @@ namespace RenbeTix
             ClientSize = new Size(324, 235);
             Controls.Add(llblPoweredBy);
             Controls.Add(llblMediaInfo);
-            Controls.Add(llblNvecc);
+            Controls.Add(llblNvEncC);
             Controls.Add(lblAbout);
             Controls.Add(pbLogo);
             FormBorderStyle = FormBorderStyle.FixedToolWindow;

@@ -296,7 +296,7 @@ namespace RenbeTix.Tests
         {
             using (var window = new AboutWindow(Theme.ColorThemes.Light))
             {
-                Assert.Equal("NVEncC stand-in 1.0 (no GPU encoder, copies the input)", Find<LinkLabel>(window, "llblNvecc").Text);
+                Assert.Equal("NVEncC stand-in 1.0 (no GPU encoder, copies the input)", Find<LinkLabel>(window, "llblNvEncC").Text);
                 Assert.StartsWith("MediaInfoLib - v", Find<LinkLabel>(window, "llblMediaInfo").Text);
             }
         }
