@@ -233,25 +233,25 @@ namespace RenbeTix
                 if (SelectedAudio.Count > 0)
                 {
                     cmdAudioCodec = "--audio-copy ";
-                    List<string> myStringList = new List<string>();
+                    List<string> trackNumbers = new List<string>();
                     foreach (int j in SelectedAudio)
                     {
-                        myStringList.Add(j.ToString());
+                        trackNumbers.Add(j.ToString());
                     }
-                    cmdAudioCodec = cmdAudioCodec + string.Join(",", myStringList) + " ";
+                    cmdAudioCodec = cmdAudioCodec + string.Join(",", trackNumbers) + " ";
                 }
             }
             else
             {
-                List<string> myStringList = new List<string>();
+                List<string> codecOptions = new List<string>();
                 foreach(int j in SelectedAudio)
                 {
                     // One option per track in "track?codec" form. For example, tracks 1 and 2 with
                     // aac give "--audio-codec 1?aac --audio-codec 2?aac". Indices are written
                     // unchanged, unlike --sub-copy.
-                    myStringList.Add("--audio-codec " + j.ToString() + "?" + AudioCodec);
+                    codecOptions.Add("--audio-codec " + j.ToString() + "?" + AudioCodec);
                 }         
-                cmdAudioCodec = cmdAudioCodec+ string.Join(" ", myStringList) + " ";
+                cmdAudioCodec = cmdAudioCodec+ string.Join(" ", codecOptions) + " ";
             }
             return cmdAudioCodec;
         }
@@ -279,9 +279,9 @@ namespace RenbeTix
                 // advance the index. For example, streams en, de, sv give tracks 1 and 3.
                 int index = 1;
                 var builder = new StringBuilder();
-                foreach(Audio aoStream in MediaInfo.AudioStreams)
+                foreach(Audio audioStream in MediaInfo.AudioStreams)
                 {
-                    if(aoStream.Language == "sv" || aoStream.Language == "en" || string.IsNullOrEmpty(aoStream.Language))
+                    if(audioStream.Language == "sv" || audioStream.Language == "en" || string.IsNullOrEmpty(audioStream.Language))
                     {
                         builder.Append($"--audio-bitrate {index}?{AudioBitrate} ");
                     } 
