@@ -880,20 +880,20 @@ namespace RenbeTix.MediaInfo
                         : $@"{MediaInfo.VideoStreams[streamIndex].Width}*{MediaInfo.VideoStreams[streamIndex].Height}, ";
         }
 
-        private string GetVideoFrameRate(int streamId)
+        private string GetVideoFrameRate(int streamIndex)
         {
             // The decimal is printed with the current culture, so the separator follows the user's
             // locale, as in "23.976 fps" or "23,976 fps".
-            return MediaInfo.VideoStreams[streamId].FrameRate == 0
+            return MediaInfo.VideoStreams[streamIndex].FrameRate == 0
                         ? ""
-                        : MediaInfo.VideoStreams[streamId].FrameRate + @" fps, ";
+                        : MediaInfo.VideoStreams[streamIndex].FrameRate + @" fps, ";
         }
 
-        private string GetVideoFormat(int streamId)
+        private string GetVideoFormat(int streamIndex)
         {
-            return MediaInfo.VideoStreams[streamId].Format != null &&
-                    !MediaInfo.VideoStreams[streamId].Format.Equals("")
-                        ? MediaInfo.VideoStreams[streamId].Format + ", "
+            return MediaInfo.VideoStreams[streamIndex].Format != null &&
+                    !MediaInfo.VideoStreams[streamIndex].Format.Equals("")
+                        ? MediaInfo.VideoStreams[streamIndex].Format + ", "
                         : "";
         }
 
@@ -973,12 +973,12 @@ namespace RenbeTix.MediaInfo
                         : $@"{MediaInfo.AudioStreams[streamIndex].BitRate / 1000} kb/s, ";
         }
 
-        private string GetAudioSamplingRate(int i)
+        private string GetAudioSamplingRate(int streamIndex)
         {
             // Decimal division keeps fractions: 48000 gives "48 kHz" and 44100 gives "44.1 kHz".
-            return MediaInfo.AudioStreams[i].SamplingRate <= 0
+            return MediaInfo.AudioStreams[streamIndex].SamplingRate <= 0
                         ? ""
-                        : $@"{MediaInfo.AudioStreams[i].SamplingRate / 1000} kHz, ";
+                        : $@"{MediaInfo.AudioStreams[streamIndex].SamplingRate / 1000} kHz, ";
         }
 
         private string GetAudioNumberOfChannels(int streamIndex)

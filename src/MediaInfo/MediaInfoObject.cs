@@ -92,20 +92,20 @@ namespace RenbeTix.MediaInfo
             return "";
         }
 
-        private string GetVideoFrameRate(int streamId)
+        private string GetVideoFrameRate(int streamIndex)
         {
-            if (MediaInfo.VideoStreams[streamId].FrameRate == 0)
+            if (MediaInfo.VideoStreams[streamIndex].FrameRate == 0)
             {
                 return "";
             }
-            return MediaInfo.VideoStreams[streamId].FrameRate + " fps, ";
+            return MediaInfo.VideoStreams[streamIndex].FrameRate + " fps, ";
         }
 
-        private string GetVideoFormat(int streamId)
+        private string GetVideoFormat(int streamIndex)
         {
-            if (MediaInfo.VideoStreams[streamId].Format != null && !MediaInfo.VideoStreams[streamId].Format.Equals(""))
+            if (MediaInfo.VideoStreams[streamIndex].Format != null && !MediaInfo.VideoStreams[streamIndex].Format.Equals(""))
             {
-                return MediaInfo.VideoStreams[streamId].Format + ", ";
+                return MediaInfo.VideoStreams[streamIndex].Format + ", ";
             }
             return "";
         }
@@ -114,7 +114,7 @@ namespace RenbeTix.MediaInfo
         {
             // Profile, level and tier must all be present. If any of them is missing, the whole
             // part is left out.
-            if (MediaInfo.VideoStreams[streamIndex].FormatProfile != null && !MediaInfo.VideoStreams[streamIndex].FormatProfile.Equals("") && MediaInfo.VideoStreams[streamIndex].FormatProfile != null && MediaInfo.VideoStreams[streamIndex].FormatLevel != null && !MediaInfo.VideoStreams[streamIndex].FormatLevel.Equals("") && MediaInfo.VideoStreams[streamIndex].FormatTier != null && !MediaInfo.VideoStreams[streamIndex].FormatTier.Equals(""))
+            if (MediaInfo.VideoStreams[streamIndex].FormatProfile != null && !MediaInfo.VideoStreams[streamIndex].FormatProfile.Equals("") && MediaInfo.VideoStreams[streamIndex].FormatLevel != null && !MediaInfo.VideoStreams[streamIndex].FormatLevel.Equals("") && MediaInfo.VideoStreams[streamIndex].FormatTier != null && !MediaInfo.VideoStreams[streamIndex].FormatTier.Equals(""))
             {
                 return " (" + MediaInfo.VideoStreams[streamIndex].FormatProfile + "@L" + MediaInfo.VideoStreams[streamIndex].FormatLevel + "@" + MediaInfo.VideoStreams[streamIndex].FormatTier + "), ";
             }
@@ -171,14 +171,14 @@ namespace RenbeTix.MediaInfo
             return $"{MediaInfo.AudioStreams[streamIndex].BitRate/1000} kb/s, ";
         }
 
-        private string GetAudioSamplingRate(int i)
+        private string GetAudioSamplingRate(int streamIndex)
         {
-            if (MediaInfo.AudioStreams[i].SamplingRate <= 0)
+            if (MediaInfo.AudioStreams[streamIndex].SamplingRate <= 0)
             {
                 return "";
             }
             // Dividing 48000 by 1000 gives "48 kHz, ".
-            return $"{MediaInfo.AudioStreams[i].SamplingRate / 1000} kHz, ";
+            return $"{MediaInfo.AudioStreams[streamIndex].SamplingRate / 1000} kHz, ";
         }
 
         private string GetAudioNumberOfChannels(int streamIndex)

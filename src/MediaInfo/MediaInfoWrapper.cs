@@ -126,8 +126,7 @@ namespace RenbeTix.MediaInfo
         {
             using (StreamReader sr = streamReader)
             {
-                string output = sr.ReadToEnd();
-                return output;
+                return sr.ReadToEnd();
             }
         }
     }
