@@ -67,18 +67,15 @@ namespace RenbeTix
             // The worker thread calls this, so the update is sent to the UI thread.
             if (pbTotalProgress.InvokeRequired)
             {
-                MethodInvoker d = UpdateProgressBar;
-                pbTotalProgress.Invoke(d);
+                pbTotalProgress.Invoke(new MethodInvoker(UpdateProgressBar));
                 return;
             }
 
-            var i = _currentObject;
-
             // The counter is raised before a file is read, so one less is the number already
             // finished: reading file 3 of 5 shows the bar at 2.
-            pbTotalProgress.Value = i - 1;
+            pbTotalProgress.Value = _currentObject - 1;
 
-            lblCount.Text = $@"{i} / {MediaObjects.Count}";
+            lblCount.Text = $@"{_currentObject} / {MediaObjects.Count}";
         }
 
         private void OpenFilesWindow_FormClosing(object sender, FormClosingEventArgs e)

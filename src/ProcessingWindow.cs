@@ -159,8 +159,7 @@ namespace RenbeTix
         {
             if (lblProcessInfo.InvokeRequired)
             {
-                var metodeInvoker = new MethodInvoker(AddLine);
-                lblProcessInfo.Invoke(metodeInvoker);
+                lblProcessInfo.Invoke(new MethodInvoker(AddLine));
             }
             else
             {
